@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// OBSOLETE
+/// </summary>
+public class TutorialManager : MonoBehaviour
+{
+}
