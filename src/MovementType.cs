@@ -1,0 +1,7 @@
+/// <summary>
+/// How TutorialHandMovement animates the hand.
+/// </summary>
+public enum MovementType
+{
+    Move, Scale
+}
