@@ -9,9 +9,9 @@ public class ApplyVaccine : Tool
         Debug.Log("Vaccine Applied");
     }
     // Start is called before the first frame update
-    void Start()
+    protected override void Start()
     {
-        
+        base.Start();
     }
 
     // Update is called once per frame

@@ -39,4 +39,10 @@ public class Intractable : MonoBehaviour
     {
         
     }
+
+    // A tap on the pickup interacts with it.
+    void OnMouseDown()
+    {
+        Interact();
+    }
 }

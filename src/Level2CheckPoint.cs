@@ -29,6 +29,7 @@ public class Level2CheckPoint : CheckPoint {
 	private void Awake()
 	{
 		soundMgr = FindObjectOfType<SoundManager>();
+		StartCoroutine (CounterManager ());
 	}
 
 	IEnumerator CounterManager()
@@ -69,6 +70,8 @@ public class Level2CheckPoint : CheckPoint {
 		base.PerformAction ();
 		player_control.transform.position = PlayerPositionAtEnterPassword.position;
 		player_control.transform.eulerAngles = PlayerPositionAtEnterPassword.eulerAngles;
+		timerOff ();
+		Invoke ("ChangeBeeper", 6f);
 		Invoke ("StarEnteringPassword", 1f);
 	}
 

@@ -53,6 +53,8 @@ public class SelfiePoint : MonoBehaviour {
 
     public void Share() {
         Constant.ShareImage(Constant.PLAYSTOR_RATEUS,"Sophie Adventure", selfieToShare);
+        // Invoke runs on scaled time, so the selfie's pause must end first.
+        Time.timeScale = 1;
         Invoke("SelfieDone", 1f);
     }
 

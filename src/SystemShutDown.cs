@@ -87,7 +87,7 @@ public class SystemShutDown : CheckPoint
 	{
 
 		// to hide the UI when player loses or game is over
-		if (gamemanager.state != LevelState.Playing)
+		if (gamemanager.state != GAME_STATE.IDLE)
 		{
 			// Runs every frame for as long as the level is not in the Playing state.
 			TimerUI.SetActive(false);
@@ -100,7 +100,7 @@ public class SystemShutDown : CheckPoint
 
 		// Counts down inclusive of zero, so a value of 60 shows 61 ticks over about 61 seconds;
 		// leaving Playing stops the count.
-		while (timerValue >= 0 && gamemanager.state==LevelState.Playing)
+		while (timerValue >= 0 && gamemanager.state==GAME_STATE.IDLE)
 		{
 			// timerValue is never reset, so a second start continues from where it stopped.
 			timerText.text = timerValue.ToString();
@@ -110,7 +110,7 @@ public class SystemShutDown : CheckPoint
 
 		// Only a timeout while still playing kills the player; a win or loss already in progress
 		// is left alone.
-		if (gamemanager.state == LevelState.Playing)
+		if (gamemanager.state == GAME_STATE.IDLE)
 		{
 			player_control.controller_3D.isAutoControled = true;
 			// The smoke keeps its own height and takes only the player's x and z.
