@@ -68,10 +68,10 @@ public class CCTV : MonoBehaviour
                     {
                         if (nearest_NPC_wayPoint == -1)
                         {
-                            NPC_Controller m_NPC_Controller = waypointMovement[i].GetComponent<NPC_Controller>();
+                            NPC_Controller m_NPC_Controller = waypointMovement[i + 1].GetComponent<NPC_Controller>();
                             if (!m_NPC_Controller.stunned)
                             {
-                                nearest_NPC_wayPoint = i;
+                                nearest_NPC_wayPoint = i + 1;
                             }
                         }
 
