@@ -75,7 +75,7 @@ namespace UnityEngine
 
         public static void Log(object message)
         {
-            logged.Add(message?.ToString());
+            logged.Add(message?.ToString() ?? "Null");
             Console.WriteLine(message);
         }
     }
