@@ -120,15 +120,15 @@ public class GuardTests : Scene
 		Host.Run(1f);
 		Assert.False(laser.laserBeam.activeSelf || laser.GetComponent<Collider>().enabled || laser.GetComponent<AudioSource>().enabled);
 		Host.Run(1f);
+		laser.disableLaser();
 		Enter(laser.gameObject);
 		Assert.True(Held && Triggered(player, Constant.TRIGGERS.Die) && !Constant.clownReached);
 		Leave();
 		Enter(laser.gameObject);
 		Assert.Single(Debug.logged, line => line == "Sound: HURT_SOUND");
-		laser.disableLaser();
-		Host.Run(3.9f);
+		Host.Run(2.3f);
 		Assert.False(laser.laserBeam.activeSelf || game.state == GAME_STATE.FAIL);
-		Host.Run(0.2f);
+		Host.Run(1.8f);
 		Assert.Equal(GAME_STATE.FAIL, game.state);
 	}
 }

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -75,9 +74,10 @@ public class MenuTests : Scene
 		Assert.Equal("", SceneManager.GetActiveScene().name);
 		Host.Run(0.2f);
 		Assert.Equal("Menu", SceneManager.GetActiveScene().name);
+		Debug.logged.Clear();
 		pause.OnRetryPressed();
 		Host.Run(2.1f);
-		Assert.Equal("Gameplay", SceneManager.GetActiveScene().name);
+		Assert.True(Logged("cross-promotion") && SceneManager.GetActiveScene().name == "Gameplay");
 	}
 
 	[Fact]
