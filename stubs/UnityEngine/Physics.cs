@@ -23,9 +23,10 @@ namespace UnityEngine
 
         internal bool Overlaps(BoxCollider other)
         {
+            Vector3 min = Min, max = Max, otherMin = other.Min, otherMax = other.Max;
             for (int i = 0; i < 3; i++)
             {
-                if (Min[i] >= other.Max[i] || other.Min[i] >= Max[i]) return false;
+                if (min[i] >= otherMax[i] || otherMin[i] >= max[i]) return false;
             }
             return true;
         }
@@ -69,15 +70,16 @@ namespace UnityEngine
             float best = maxDistance;
             foreach (BoxCollider box in GameObject.all.SelectMany(g => g.components).OfType<BoxCollider>().Where(b => b.IsLive()))
             {
+                Vector3 min = box.Min, max = box.Max;
                 float near = float.NegativeInfinity, far = float.PositiveInfinity;
                 for (int i = 0; i < 3; i++)
                 {
                     if (d[i] == 0)
                     {
-                        if (origin[i] < box.Min[i] || origin[i] > box.Max[i]) far = -1;
+                        if (origin[i] < min[i] || origin[i] > max[i]) far = -1;
                         continue;
                     }
-                    float t1 = (box.Min[i] - origin[i]) / d[i], t2 = (box.Max[i] - origin[i]) / d[i];
+                    float t1 = (min[i] - origin[i]) / d[i], t2 = (max[i] - origin[i]) / d[i];
                     near = Math.Max(near, Math.Min(t1, t2));
                     far = Math.Min(far, Math.Max(t1, t2));
                 }
