@@ -22,15 +22,16 @@ public class MenuTests : Scene
 		PreferenceManager.setLevelLockingIndex(2);
 		LevelScreen Level(int index, GameObject g) => Add<LevelScreen>(g, new { index, locked = Obj("Locked", parent: g), selected = Obj("Selected", parent: g) });
 		LevelScreen[] levels = { Level(1, Add<Button>(Obj()).gameObject), Level(2, Add<Button>(Obj()).gameObject), Level(3, Add<Button>(Obj()).gameObject) };
+		(bool, bool, bool) Shown(LevelScreen level) => (level.locked.activeSelf, level.selected.activeSelf, level.GetComponent<Button>().enabled);
 		Load();
-		Assert.False(levels[0].locked.activeSelf || levels[0].selected.activeSelf || !levels[0].GetComponent<Button>().enabled);
-		Assert.True(levels[1].selected.activeSelf && !levels[1].locked.activeSelf && levels[1].GetComponent<Button>().enabled);
-		Assert.True(levels[2].locked.activeSelf && !levels[2].selected.activeSelf && !levels[2].GetComponent<Button>().enabled);
+		Assert.Equal((false, false, true), Shown(levels[0]));
+		Assert.Equal((false, true, true), Shown(levels[1]));
+		Assert.Equal((true, false, false), Shown(levels[2]));
 		Constant.CurrLevel = 2;
 		game.OnLevelComplete();
 		levels[2].gameObject.SetActive(false);
 		levels[2].gameObject.SetActive(true);
-		Assert.True(levels[2].selected.activeSelf && !levels[2].locked.activeSelf && levels[2].GetComponent<Button>().enabled);
+		Assert.Equal((false, true, true), Shown(levels[2]));
 	}
 
 	[Fact]
