@@ -95,8 +95,10 @@ public class LaserModule : MonoBehaviour
     public void disableLaser()
     {
         isActive = false;
-        StopCoroutine(laserToggle());
+        StopAllCoroutines();
         laserBeam.SetActive(false);
+        gameObject.GetComponent<BoxCollider>().enabled = false;
+        gameObject.GetComponent<AudioSource>().enabled = false;
     }
 
 

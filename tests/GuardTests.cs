@@ -114,20 +114,22 @@ public class GuardTests : Scene
 	public void ALaserCyclesAfterItsDelayAndItsTouchHoldsThePlayerPlaysDieHurtsOnceAndFailsTheLevelFourSecondsLater()
 	{
 		LaserModule laser = Laser();
+		bool Lit() => laser.laserBeam.activeSelf || laser.GetComponent<Collider>().enabled || laser.GetComponent<AudioSource>().enabled;
 		Load();
 		Host.Run(0.6f);
 		Assert.True(laser.laserBeam.activeSelf && laser.GetComponent<Collider>().enabled && laser.GetComponent<AudioSource>().enabled);
 		Host.Run(1f);
-		Assert.False(laser.laserBeam.activeSelf || laser.GetComponent<Collider>().enabled || laser.GetComponent<AudioSource>().enabled);
+		Assert.False(Lit());
 		Host.Run(1f);
-		laser.disableLaser();
 		Enter(laser.gameObject);
 		Assert.True(Held && Triggered(player, Constant.TRIGGERS.Die) && !Constant.clownReached);
 		Leave();
 		Enter(laser.gameObject);
 		Assert.Single(Debug.logged, line => line == "Sound: HURT_SOUND");
+		laser.disableLaser();
+		Assert.False(Lit());
 		Host.Run(2.3f);
-		Assert.False(laser.laserBeam.activeSelf || game.state == GAME_STATE.FAIL);
+		Assert.NotEqual(GAME_STATE.FAIL, game.state);
 		Host.Run(1.8f);
 		Assert.Equal(GAME_STATE.FAIL, game.state);
 	}

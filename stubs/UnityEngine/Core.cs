@@ -174,6 +174,7 @@ namespace UnityEngine
         }
 
         public void StopCoroutine(IEnumerator routine) => Host.routines.RemoveAll(r => ReferenceEquals(r.owner, this) && r.routine != null && r.routine == routine);
+        public void StopAllCoroutines() => Host.routines.RemoveAll(r => ReferenceEquals(r.owner, this) && r.routine != null);
     }
 
     public class WaitForSeconds
