@@ -15,6 +15,7 @@ public class WayPointMovement : MonoBehaviour
     private NavMeshAgent agent;
     private Animation_Controller animationController;
     private IEnumerator patrol;
+    private IEnumerator ending;
     private int current;
 
     void Awake()
@@ -61,6 +62,10 @@ public class WayPointMovement : MonoBehaviour
         {
             StopCoroutine(patrol);
         }
+        if (ending != null)
+        {
+            StopCoroutine(ending);
+        }
         GameObject.FindGameObjectWithTag(Constant.TAG.DISTRACT_WAY_POINT).transform.position = point;
         agent.SetDestination(point);
         animationController.ChangeAnimationState(ANIMATION_STATES.WALK);
@@ -68,7 +73,8 @@ public class WayPointMovement : MonoBehaviour
 
     public void redowayPointsMovementWithWait(float wait)
     {
-        StartCoroutine(EndDistraction(wait));
+        ending = EndDistraction(wait);
+        StartCoroutine(ending);
     }
 
     IEnumerator EndDistraction(float wait)

@@ -30,15 +30,15 @@ public class GuardTests : Scene
 		Load();
 		patrol.enabled = true;
 		patrol.Distract(new Vector3(3, 0, 0));
-		Assert.True(Distracted(guard));
 		Host.Run(1f);
 		Assert.Equal(3, guard.transform.position.x, 3);
-		Assert.Equal((int)ANIMATION_STATES.IDLE, State(guard));
-		Assert.Equal(Vector3.one * 100, distractPoint.transform.position);
+		patrol.Distract(new Vector3(3, 0, 3));
 		Host.Run(1.1f);
-		Assert.False(Distracted(guard) || distractPoint.GetComponent<Collider>().enabled);
+		Assert.True(Distracted(guard) && !distractPoint.GetComponent<Collider>().enabled);
 		Host.Run(1f);
-		Assert.True(guard.transform.position.z < 0 && distractPoint.GetComponent<Collider>().enabled);
+		Assert.True(Distracted(guard) && State(guard) == (int)ANIMATION_STATES.IDLE && distractPoint.transform.position.Equals(Vector3.one * 100));
+		Host.Run(1f);
+		Assert.True(guard.transform.position.z < 3 && !Distracted(guard));
 	}
 
 	CCTV Camera()
