@@ -13,6 +13,7 @@ public class PlayerContoller : MonoBehaviour
     public void SetLookCamCheckPointTransform(Transform checkPointView)
     {
         lookcam.checkPointView = checkPointView;
+        controller_3D.forwardMove = 0;
     }
 
     /// <summary>

@@ -92,6 +92,7 @@ public class CheckPointTests : Scene
 		Add<DoorManager>(Obj("DoorManager"), new { envDoors = new[] { door } });
 		DoorUnlockMachineCheckPoint machine = Machine(new { doorID = 1 });
 		Load();
+		control.controller_3D.forwardMove = 0.4f;
 		Enter(machine.gameObject);
 		Assert.True(Placed);
 		Host.Run(1.05f);
