@@ -96,7 +96,7 @@ GameManager gameManager = Make("GameManager").AddComponent<GameManager>();
 gameManager.mHud = hud;
 Make("DistractWayPoint", 100, 100, Constant.TAG.DISTRACT_WAY_POINT).AddComponent<DistractWayPoint>();
 
-GameObject player = Make("Sophie", tag: Constant.TAG.PLAYER);
+GameObject player = Make("Player", tag: Constant.TAG.PLAYER);
 Box(player, 0.5f, 0.5f, false);
 Animated(player);
 PlayerContoller playerContoller = player.AddComponent<PlayerContoller>();
