@@ -88,7 +88,7 @@ public class ToolTests : Scene
 	}
 
 	[Fact]
-	public void ConstantOpensItsLinksSharesTextOrAPngAndFindsNoPackageOnTheStandIn()
+	public void ConstantOpensItsLinksSharesTextOrAPngAndFindsTheListedPackage()
 	{
 		Constant.RateUs();
 		Assert.Equal("https://play.google.com/store/apps/details?id=" + Application.bundleIdentifier, Application.lastURL);
@@ -102,7 +102,8 @@ public class ToolTests : Scene
 		string png = Directory.GetFiles(Application.persistentDataPath, "*.png").OrderBy(File.GetLastWriteTimeUtc).Last();
 		Assert.Equal(new byte[] { 137, 80, 78, 71 }, File.ReadAllBytes(png).Take(4));
 		Assert.True(Logged("parse(file://" + png + ")"));
-		Assert.False(Constant.checkPackageAppIsPresent("com.example"));
+		AndroidJavaObject.installedPackages.Add("com.example");
+		Assert.True(Constant.checkPackageAppIsPresent("com.example") && !Constant.checkPackageAppIsPresent("com.Example"));
 	}
 
 	[Fact]

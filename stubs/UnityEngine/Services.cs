@@ -160,10 +160,14 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>A device stand-in: logs each call and answers with a new object, 0 or the member's name.</summary>
+    /// <summary>A device stand-in: logs each call and answers with a new object, 0 or the member's name;
+    /// the installed packages are answered from installedPackages.</summary>
     public class AndroidJavaObject
     {
+        /// <summary>The stand-in's own, not Unity's: the names of the packages installed on the device.</summary>
+        public static readonly List<string> installedPackages = new List<string>();
         readonly string className;
+        object held; // the package list's names, or one package's name
 
         public AndroidJavaObject(string className, params object[] args)
         {
@@ -180,7 +184,16 @@ namespace UnityEngine
         T Answer<T>(string member, object[] args)
         {
             Debug.Log("Android: " + className + "." + member + (args == null ? "" : "(" + string.Join(", ", args) + ")"));
-            if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject(className + "." + member);
+            object answer = member switch
+            {
+                "getInstalledPackages" => installedPackages.ToList(),
+                "size" when held is List<string> names => names.Count,
+                "get" when held is List<string> names => names[(int)args[0]],
+                "packageName" => held as string,
+                _ => null,
+            };
+            if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject(className + "." + member) { held = answer };
+            if (answer is T value) return value;
             if (typeof(T) == typeof(string)) return (T)(object)member;
             return default;
         }
