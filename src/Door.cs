@@ -110,12 +110,25 @@ public class Door : MonoBehaviour {
 			if((collidingObj.tag == Constant.TAG.PLAYER && currentDoorstate != DOOR_STATE.CLOSED) ||
 			   collidingObj.tag == Constant.TAG.NPC || collidingObj.tag == Constant.TAG.Penelope)
 			{
-				// Closes one second after an eligible object leaves the trigger.
+				// Closes one second after an eligible object leaves the trigger, unless OnTriggerStay
+				// finds another still inside.
 				Invoke("CloseDoor", 1f);
 
 			}
 		}
 
+	}
+
+	public void OnTriggerStay (Collider collidingObj)
+	{
+		// While one who would close the door on leaving is still inside, a close scheduled by
+		// another's exit is cancelled.
+		if(is_DoorOpen &&
+		   ((collidingObj.tag == Constant.TAG.PLAYER && currentDoorstate != DOOR_STATE.CLOSED) ||
+		   collidingObj.tag == Constant.TAG.NPC || collidingObj.tag == Constant.TAG.Penelope))
+		{
+			CancelInvoke("CloseDoor");
+		}
 	}
 
 	// PUBLIC MEMBERS

@@ -6,21 +6,23 @@ public class DoorTests : Scene
 	static bool Open(Door door) => !door.LeftDoor_Obj.GetComponent<Collider>().enabled;
 
 	[Fact]
-	public void ADoorSwingsOpenForThePlayerAndClosesASecondAfterTheyLeave()
+	public void ADoorSwingsOpenAndClosesASecondAfterTheLastOneInsideLeaves()
 	{
 		Door door = Door<Door>();
+		GameObject guard = Guard();
+		(float, float) Yaws() => (door.LeftDoor_Obj.transform.localEulerAngles.y, door.RightDoor_Obj.transform.localEulerAngles.y);
 		Load();
 		Enter(door.gameObject);
 		Host.Run(1.1f);
-		Assert.Equal(90, door.LeftDoor_Obj.transform.localEulerAngles.y);
-		Assert.Equal(270, door.RightDoor_Obj.transform.localEulerAngles.y);
+		Assert.Equal((90f, 270f), Yaws());
 		Assert.True(Open(door) && !door.RightDoor_Obj.GetComponent<Collider>().enabled && door.GetComponent<Collider>().enabled);
 		Leave();
+		Host.Run(1.3f);
+		Enter(player, guard);
 		Host.Run(0.9f);
 		Assert.True(Open(door));
 		Host.Run(1.3f);
-		Assert.Equal(0, door.LeftDoor_Obj.transform.localEulerAngles.y);
-		Assert.Equal(0, door.RightDoor_Obj.transform.localEulerAngles.y);
+		Assert.Equal((0f, 0f), Yaws());
 		Assert.False(Open(door));
 	}
 
