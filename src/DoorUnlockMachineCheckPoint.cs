@@ -43,7 +43,7 @@ public class DoorUnlockMachineCheckPoint : CheckPoint {
 	private void OnEnteringPasswordSuccessfully()
 	{
 		hintManager.UpdateHint();
-		if(doorID >= 0)
+		if(doorID > 0)
 		{
 			FindObjectOfType<DoorManager>().OpenSpecificDoor(doorID);
 		}

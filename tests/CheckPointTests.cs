@@ -109,7 +109,7 @@ public class CheckPointTests : Scene
 	[Fact]
 	public void TheDoorMachineCompletesTheLevelTwoSecondsAfterSuccessWhenSetTo()
 	{
-		DoorUnlockMachineCheckPoint machine = Machine(new { ShouldCompleteLevel = true });
+		DoorUnlockMachineCheckPoint machine = Machine(new { ShouldCompleteLevel = true, doorID = 0 });
 		Load();
 		Enter(machine.gameObject);
 		Host.Run(5.9f);
