@@ -18,6 +18,7 @@ public class ChangeDress : CheckPoint
         base.PerformAction();
         player_control.transform.position = PlayerPositionAtEnterPassword.transform.position;
         iTween.RotateTo(player_control.gameObject, PlayerPositionAtEnterPassword.transform.eulerAngles, 0.1f);
+        SpiralParticleEffect.SetActive(true);
         // The delays run in order: the dress swaps at 1.5 s and control returns at 2.5 s.
         Invoke("EffectEnd", 1.5f);
         Invoke("SelfieCheckPointEnable", 2.5f);
@@ -25,7 +26,6 @@ public class ChangeDress : CheckPoint
     private void EffectEnd()
     {
         hintManager.UpdateHint ();
-        SpiralParticleEffect.SetActive(true);
         SpiralParticleEffect.SetActive(false);
         player_control.selfMeshRenderer.material.mainTexture = SophieDressTexture;
     }
