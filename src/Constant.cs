@@ -193,7 +193,7 @@ public static class Constant
 				intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
 				
 				//Image Sharing
-				intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+				intentObject.Call<AndroidJavaObject>("setType", "image/png");
 				
 				AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 				AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
@@ -213,8 +213,8 @@ public static class Constant
 				intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), string.Empty + message + "\n" + url);
 				intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
 				
-				//Image Sharing
-				intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+				// No image is attached: the share stays text
+				intentObject.Call<AndroidJavaObject>("setType", "text/plain");
 				
 				AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 				AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
@@ -237,8 +237,8 @@ public static class Constant
 				intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), string.Empty + message + "\n" + url);
 				intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
 				
-				//Image Sharing
-				intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+				// No image is attached: the share stays text
+				intentObject.Call<AndroidJavaObject>("setType", "text/plain");
 				
 				AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 				AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
