@@ -9,7 +9,7 @@ public class GameManager : MonoBehaviour {
 
 	public HUD mHud;
 	public GAME_STATE state;
-	private GameObject[] _npclList;
+	private GameObject[] _npcList;
 
 	/// <summary>
 	/// Lazily finds NPC-tagged objects on first access and caches them; NPCs spawned later are not
@@ -18,15 +18,15 @@ public class GameManager : MonoBehaviour {
 	public GameObject[] npcList{
 		get
 		{
-			if(_npclList==null)
+			if(_npcList==null)
 			{
-				_npclList = GameObject.FindGameObjectsWithTag(Constant.TAG.NPC);
+				_npcList = GameObject.FindGameObjectsWithTag(Constant.TAG.NPC);
 			}
-			return _npclList;
+			return _npcList;
 		}
 		set
 		{
-			_npclList = value;
+			_npcList = value;
 		}
 	}
 
@@ -83,17 +83,17 @@ public class GameManager : MonoBehaviour {
 
 	public void AlertModeOff()
 	{
-		bool a = false;
+		bool anyDistracted = false;
 		for(int i=0;i<npcList.Length;i++)
 		{
 			if(npcList[i].GetComponent<WayPointMovement>().isDistracted)
 			{
-				a = true;
+				anyDistracted = true;
 			}
 		}
 		// The alarm stays on while any NPC is distracted, unless the level has failed or is
 		// complete.
-		if(!a || state == GAME_STATE.FAIL || state ==GAME_STATE.COMPLETE)
+		if(!anyDistracted || state == GAME_STATE.FAIL || state ==GAME_STATE.COMPLETE)
 		{
 			FindObjectOfType<SoundManager>().stopCCTVAlarm();
 			mHud.disableAlertMode ();

@@ -72,10 +72,10 @@ public class Level2CheckPoint : CheckPoint {
 		player_control.transform.eulerAngles = PlayerPositionAtEnterPassword.eulerAngles;
 		timerOff ();
 		Invoke ("ChangeBeeper", 6f);
-		Invoke ("StarEnteringPassword", 1f);
+		Invoke ("StartEnteringPassword", 1f);
 	}
 
-	private void StarEnteringPassword()
+	private void StartEnteringPassword()
 	{
 		player_control.GetComponent<Animation_Controller> ().SetTriggerOfAnimator (Constant.TRIGGERS.Inject);
 		// The end checkpoint appears 7.7 s after the Inject animation is triggered.

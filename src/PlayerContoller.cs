@@ -32,7 +32,7 @@ public class PlayerContoller : MonoBehaviour
         lookcam.canTilt = false;
     }
 
-    public void ResumeCameraTile()
+    public void ResumeCameraTilt()
     {
         lookcam.canTilt = true;
     }

@@ -39,7 +39,7 @@ public class VisibilityTrigger : MonoBehaviour
 			//Analytics for Tutorial Trigger after checking the surroundings...
 			GA_Manager.LogDesignEvent("Tutorial:Level1:Step2:Completed");
 			// Hands back camera tilt and movement that TriggerForControls took away.
-			FindObjectOfType<PlayerContoller>().ResumeCameraTile();
+			FindObjectOfType<PlayerContoller>().ResumeCameraTilt();
 			FindObjectOfType<PlayerContoller>().controller_3D.isAutoControled = false;
 			FindObjectOfType<HintManager>().UpdateHint();
 		}
