@@ -19,11 +19,11 @@ public static class Constant
 	/// <summary>
 	/// Built from the bundle identifier once, when the class is first used.
 	/// </summary>
-	public static string PLAYSTOR_RATEUS = "https://play.google.com/store/apps/details?id="+Application.bundleIdentifier.ToString();
+	public static string PLAYSTOR_RATEUS = "https://play.google.com/store/apps/details?id="+Application.bundleIdentifier;
 	/// <summary>
 	/// Also uses the bundle identifier after "id".
 	/// </summary>
-	public static string ITUNE_RATEUS = "itms-apps://itunes.apple.com/app/id"+ Application.bundleIdentifier.ToString();
+	public static string ITUNE_RATEUS = "itms-apps://itunes.apple.com/app/id"+ Application.bundleIdentifier;
 
 	/// <summary>
 	/// Static fields live for the whole app session and are shared by all scenes.
@@ -189,7 +189,7 @@ public static class Constant
 				// Adding Text
 				intentObject.Call<AndroidJavaObject>("setType", "text/plain");
 				// EXTRA_TEXT is the message, a newline, then the url.
-				intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), string.Empty + message + "\n" + url);
+				intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), message + "\n" + url);
 				intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
 				
 				//Image Sharing
@@ -206,11 +206,9 @@ public static class Constant
 				AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
 				intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
 				
-				AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri");
-				
 				// Adding Text
 				intentObject.Call<AndroidJavaObject>("setType", "text/plain");
-				intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), string.Empty + message + "\n" + url);
+				intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), message + "\n" + url);
 				intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
 				
 				// No image is attached: the share stays text
@@ -230,11 +228,9 @@ public static class Constant
 				AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
 				intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
 				
-				AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri");
-					
 				// Adding Text
 				intentObject.Call<AndroidJavaObject>("setType", "text/plain");
-				intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), string.Empty + message + "\n" + url);
+				intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), message + "\n" + url);
 				intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
 				
 				// No image is attached: the share stays text
