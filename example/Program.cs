@@ -60,7 +60,7 @@ Animation_Controller Animated(GameObject gameObject)
 
 // Splash: its Start loads the menu.
 Make("Splash").AddComponent<Splash>().deletePref = true;
-Load("SplashScene");
+Load(Constant.SCENE.SPLASH);
 while (SceneManager.GetActiveScene().name == "") Host.Step();
 
 // Menu: the level select; the player taps level 1, whose button loads the gameplay.
