@@ -78,9 +78,7 @@ public class Door : MonoBehaviour {
 	{
 		// Without a key, NPC and Penelope always open the door; the player does only when the
 		// state is not CLOSED.
-		if(!is_DoorOpen && !is_KeyRequired && 
-		   ((collidingObj.tag == Constant.TAG.PLAYER && currentDoorstate != DOOR_STATE.CLOSED) ||
-			collidingObj.tag == Constant.TAG.NPC ||	collidingObj.tag == Constant.TAG.Penelope))
+		if(!is_DoorOpen && !is_KeyRequired && CanPass(collidingObj))
 		{
 			OpenDoor();
 
@@ -107,8 +105,7 @@ public class Door : MonoBehaviour {
 	{
 		if(is_DoorOpen)
 		{
-			if((collidingObj.tag == Constant.TAG.PLAYER && currentDoorstate != DOOR_STATE.CLOSED) ||
-			   collidingObj.tag == Constant.TAG.NPC || collidingObj.tag == Constant.TAG.Penelope)
+			if(CanPass(collidingObj))
 			{
 				// Closes one second after an eligible object leaves the trigger, unless OnTriggerStay
 				// finds another still inside.
@@ -123,12 +120,17 @@ public class Door : MonoBehaviour {
 	{
 		// While one who would close the door on leaving is still inside, a close scheduled by
 		// another's exit is cancelled.
-		if(is_DoorOpen &&
-		   ((collidingObj.tag == Constant.TAG.PLAYER && currentDoorstate != DOOR_STATE.CLOSED) ||
-		   collidingObj.tag == Constant.TAG.NPC || collidingObj.tag == Constant.TAG.Penelope))
+		if(is_DoorOpen && CanPass(collidingObj))
 		{
 			CancelInvoke("CloseDoor");
 		}
+	}
+
+	// Who opens the door without a key, and whose leaving closes it.
+	private bool CanPass (Collider collidingObj)
+	{
+		return (collidingObj.tag == Constant.TAG.PLAYER && currentDoorstate != DOOR_STATE.CLOSED) ||
+		       collidingObj.tag == Constant.TAG.NPC || collidingObj.tag == Constant.TAG.Penelope;
 	}
 
 	// PUBLIC MEMBERS
