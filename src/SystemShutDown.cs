@@ -89,7 +89,7 @@ public class SystemShutDown : CheckPoint
 		// to hide the UI when player loses or game is over
 		if (gamemanager.state != GAME_STATE.IDLE)
 		{
-			// Runs every frame for as long as the level is not in the Playing state.
+			// Runs every frame for as long as the level is not IDLE.
 			TimerUI.SetActive(false);
 		}
 	}
@@ -99,7 +99,7 @@ public class SystemShutDown : CheckPoint
 		yield return new WaitForEndOfFrame();
 
 		// Counts down inclusive of zero, so a value of 60 shows 61 ticks over about 61 seconds;
-		// leaving Playing stops the count.
+		// leaving IDLE stops the count.
 		while (timerValue >= 0 && gamemanager.state==GAME_STATE.IDLE)
 		{
 			// timerValue is never reset, so a second start continues from where it stopped.
